@@ -342,8 +342,9 @@ namespace FileServant {
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e) {
-			if (this.endFlag) {
-				// Settings are saved only on an exit through the tray menu.
+			if (this.endFlag || e.CloseReason != CloseReason.UserClosing) {
+				// Settings are saved on an exit through the tray menu and when Windows or the
+				// system closes the form, such as at log off or shutdown.
 				Settings.SaveToBinaryFile();
 			} else {
 				// Cancelling turns the window's close button into a hide, so the program keeps

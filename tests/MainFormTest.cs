@@ -50,7 +50,7 @@ namespace FileServant.Tests {
 		}
 
 		[Test]
-		public void CloseHidesAndExitSavesSettings() {
+		public void CloseHidesAndExitOrShutdownSavesSettings() {
 			using (var form = new MainForm()) {
 				form.Show();
 				form.Close();
@@ -65,6 +65,18 @@ namespace FileServant.Tests {
 			Settings.Instance = new Settings();
 			Settings.LoadFromBinaryFile();
 			Assert.AreEqual(watch, Settings.Instance.WatchFolder);
+
+			// ログオフやシャットダウンでは閉じるのを止めず、設定を保存する
+			using (var form = new MainForm()) {
+				Settings.Instance.BackupFolder = backup;
+				var closing = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
+				typeof(Form).GetMethod("OnFormClosing", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(form, new object[] { closing });
+				Assert.IsFalse(closing.Cancel);
+			}
+			Settings.Instance = new Settings();
+			Settings.LoadFromBinaryFile();
+			Assert.AreEqual(backup, Settings.Instance.BackupFolder);
 		}
 
 		private string History() {
