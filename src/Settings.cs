@@ -164,6 +164,10 @@ namespace FileServant {
 				//値を取得する
 				var bin = (byte[])rkey.GetValue("");
 
+				// A key with no value yet, before the first save, leaves Instance as it is.
+				if (bin == null) {
+					return;
+				}
 				//デシリアライズ
 				using (var ms = new MemoryStream(bin, false)) {
 					Instance = (Settings)formatter.Deserialize(ms);

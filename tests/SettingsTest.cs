@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
+using Microsoft.Win32;
 using NUnit.Framework;
 
 namespace FileServant.Tests {
@@ -27,7 +28,7 @@ namespace FileServant.Tests {
 		}
 
 		[Test]
-		public void BrokenOrForeignFileIsDeletedAndInstanceKept() {
+		public void BrokenForeignOrMissingSettingsKeepInstance() {
 			var path = (string)typeof(Settings).GetMethod("GetSettingPath", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 			var kept = Settings.Instance = new Settings();
 			File.WriteAllText(path, "<Settings>");
@@ -41,6 +42,13 @@ namespace FileServant.Tests {
 			Settings.LoadFromBinaryFile();
 			Assert.IsFalse(Foreign.Deserialized);
 			Assert.IsFalse(File.Exists(path));
+			Assert.AreSame(kept, Settings.Instance);
+
+			// まだ一度も保存していないレジストリキーには値がない
+			using (var key = (RegistryKey)typeof(Settings).GetMethod("GetSettingRegistry", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null)) {
+				key.DeleteValue("", false);
+			}
+			Settings.LoadFromRegistry();
 			Assert.AreSame(kept, Settings.Instance);
 		}
 
