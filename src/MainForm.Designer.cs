@@ -26,7 +26,7 @@ namespace FileServant {
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
 			this.CheckButton = new System.Windows.Forms.Button();
-			this.SaveGroup = new System.Windows.Forms.GroupBox();
+			this.CheckGroup = new System.Windows.Forms.GroupBox();
 			this.CheckNoSelect = new System.Windows.Forms.Label();
 			this.CheckLink = new System.Windows.Forms.LinkLabel();
 			this.BackupGroup = new System.Windows.Forms.GroupBox();
@@ -43,7 +43,7 @@ namespace FileServant {
 			this.NotifyIcon = new System.Windows.Forms.NotifyIcon(this.components);
 			this.ToolTip = new System.Windows.Forms.ToolTip(this.components);
 			this.FileSystemWatcher = new System.IO.FileSystemWatcher();
-			this.SaveGroup.SuspendLayout();
+			this.CheckGroup.SuspendLayout();
 			this.BackupGroup.SuspendLayout();
 			this.MenuStrip.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.FileSystemWatcher)).BeginInit();
@@ -57,20 +57,20 @@ namespace FileServant {
 			this.CheckButton.TabIndex = 0;
 			this.CheckButton.Text = "選択";
 			this.CheckButton.UseVisualStyleBackColor = true;
-			this.CheckButton.Click += new System.EventHandler(this.SaveButton_Click);
+			this.CheckButton.Click += new System.EventHandler(this.CheckButton_Click);
 			// 
-			// SaveGroup
+			// CheckGroup
 			// 
-			this.SaveGroup.Controls.Add(this.CheckNoSelect);
-			this.SaveGroup.Controls.Add(this.CheckLink);
-			this.SaveGroup.Controls.Add(this.CheckButton);
-			this.SaveGroup.Font = new System.Drawing.Font("メイリオ", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-			this.SaveGroup.Location = new System.Drawing.Point(12, 12);
-			this.SaveGroup.Name = "SaveGroup";
-			this.SaveGroup.Size = new System.Drawing.Size(320, 76);
-			this.SaveGroup.TabIndex = 1;
-			this.SaveGroup.TabStop = false;
-			this.SaveGroup.Text = "監視フォルダ";
+			this.CheckGroup.Controls.Add(this.CheckNoSelect);
+			this.CheckGroup.Controls.Add(this.CheckLink);
+			this.CheckGroup.Controls.Add(this.CheckButton);
+			this.CheckGroup.Font = new System.Drawing.Font("メイリオ", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+			this.CheckGroup.Location = new System.Drawing.Point(12, 12);
+			this.CheckGroup.Name = "CheckGroup";
+			this.CheckGroup.Size = new System.Drawing.Size(320, 76);
+			this.CheckGroup.TabIndex = 1;
+			this.CheckGroup.TabStop = false;
+			this.CheckGroup.Text = "監視フォルダ";
 			// 
 			// CheckNoSelect
 			// 
@@ -209,15 +209,15 @@ namespace FileServant {
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(344, 187);
 			this.Controls.Add(this.BackupGroup);
-			this.Controls.Add(this.SaveGroup);
+			this.Controls.Add(this.CheckGroup);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.MaximizeBox = false;
 			this.Name = "MainForm";
 			this.Text = "ふぁいるさーばんと";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
-			this.SaveGroup.ResumeLayout(false);
-			this.SaveGroup.PerformLayout();
+			this.CheckGroup.ResumeLayout(false);
+			this.CheckGroup.PerformLayout();
 			this.BackupGroup.ResumeLayout(false);
 			this.BackupGroup.PerformLayout();
 			this.MenuStrip.ResumeLayout(false);
@@ -229,7 +229,7 @@ namespace FileServant {
 		#endregion
 
 		private System.Windows.Forms.Button CheckButton;
-		private System.Windows.Forms.GroupBox SaveGroup;
+		private System.Windows.Forms.GroupBox CheckGroup;
 		private System.Windows.Forms.LinkLabel CheckLink;
 		private System.Windows.Forms.GroupBox BackupGroup;
 		private System.Windows.Forms.LinkLabel BackupLink;

@@ -112,7 +112,7 @@ namespace FileServant {
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
-		private void SaveButton_Click(object sender, EventArgs e) {
+		private void CheckButton_Click(object sender, EventArgs e) {
 			// ダイアログのインスタンスを生成
 			var dialog = new FolderBrowserDialog();
 
