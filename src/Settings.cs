@@ -84,10 +84,9 @@ namespace FileServant {
 					var serializer = new XmlSerializer(typeof(Settings));
 
 					//デシリアル化して、Settingsオブジェクトを取得
-					var obj = serializer.Deserialize(fs);
 					// Instance is replaced only after a full successful read; on failure it keeps
 					// its current value.
-					Instance = (Settings)obj;
+					Instance = (Settings)serializer.Deserialize(fs);
 				}
 			} catch {
 				// A missing, unreadable or malformed file is deleted so the next start begins from
@@ -126,8 +125,7 @@ namespace FileServant {
 					// The binder admits only the Settings type; any other type name in the stream
 					// throws, and the catch below then deletes the file.
 					formatter.Binder = new SettingsBinder();
-					var obj = formatter.Deserialize(fs);
-					Instance = (Settings)obj;
+					Instance = (Settings)formatter.Deserialize(fs);
 				}
 			} catch {
 				// Any failure, including a rejected type, removes the file and leaves Instance
@@ -212,9 +210,8 @@ namespace FileServant {
 		/// </summary>
 		private static RegistryKey GetSettingRegistry() {
 			//レジストリの作成
-			var rkey = Registry.CurrentUser.CreateSubKey("Software\\" +
+			return Registry.CurrentUser.CreateSubKey("Software\\" +
 				System.Windows.Forms.Application.CompanyName + "\\" + System.Windows.Forms.Application.ProductName);
-			return rkey;
 		}
 
 		/// <summary>
