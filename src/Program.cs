@@ -12,11 +12,11 @@ namespace FileServant {
 		static void Main() {
 			// Not initially owned, so the WaitOne below decides ownership; the static field keeps
 			// the mutex referenced for the whole process lifetime.
-			_mutex = new System.Threading.Mutex(false, "FileServant");
+			_mutex = new Mutex(false, "FileServant");
 			// A zero timeout returns false at once if another instance already holds the mutex,
 			// and this instance then exits.
 			if (!_mutex.WaitOne(0, false)) {
-				MessageBox.Show("このアプリケーションは多重起動できません。。", "ふぁいるさーばんと",
+				MessageBox.Show("このアプリケーションは多重起動できません。。", MainForm.Title,
 			MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
